@@ -110,20 +110,22 @@ namespace AplicacionReportes
                 string[] palabras;
                 Parametro p;
 
-                StreamReader fichero = new StreamReader(Application.StartupPath + "\\Formulas.txt");
-                // Each line of Formulas.txt must read name=value; a line without '=' makes
-                // palabras[1] throw, and the catch then skips every remaining formula.
-                while ((linea = fichero.ReadLine()) != null)
+                using (StreamReader fichero = new StreamReader(Application.StartupPath + "\\Formulas.txt"))
                 {
-                    // Only the first two pieces are used, so any text after a second '=' in a line
-                    // is dropped.
-                    palabras = linea.Split('=');
-                    p = new Parametro();
-                    p.Nombre = palabras[0];
-                    p.Valor = palabras[1];
-                    Parametros.Add(p);
+                    // Each line of Formulas.txt must read name=value; a line without '=' makes
+                    // palabras[1] throw, and the catch then skips every remaining formula.
+                    while ((linea = fichero.ReadLine()) != null)
+                    {
+                        // Only the first two pieces are used, so any text after a second '=' in a line
+                        // is dropped.
+                        palabras = linea.Split('=');
+                        p = new Parametro();
+                        p.Nombre = palabras[0];
+                        p.Valor = palabras[1];
+                        Parametros.Add(p);
+                    }
+                    fichero.Close();
                 }
-                fichero.Close();
 
                 if (reporte.DataDefinition.FormulaFields.Count > 0)
                 {

@@ -86,6 +86,8 @@ public class frmRptHojaDeRutaTests
                 Assert.Equal(1, avisos);
                 Assert.Equal(new[] { "Prueba.rpt", "table Rutas: servidor, Rutas, usuario", "parameter @xEmpresa: 1", "parameter @xServicio: 3",
                     "parameter @xFecha: 2026-12-13", "formula Chofer: ", "formula Movil: " }, Visor(form).Lines);
+                // Formulas.txt is closed again, so it can be written while the window is open.
+                Escribir("Formulas.txt", formulas);
             }
         }
 
