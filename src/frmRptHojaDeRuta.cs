@@ -124,7 +124,6 @@ namespace AplicacionReportes
                         p.Valor = palabras[1];
                         Parametros.Add(p);
                     }
-                    fichero.Close();
                 }
 
                 if (reporte.DataDefinition.FormulaFields.Count > 0)
