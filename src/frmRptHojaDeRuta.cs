@@ -128,13 +128,11 @@ namespace AplicacionReportes
 
                 if (reporte.DataDefinition.FormulaFields.Count > 0)
                 {
-                    int o = 0;
                     foreach (Parametro par in Parametros)
                     {
                         // The value is wrapped in single quotes so the formula yields a string
                         // literal; a name not present in the report throws and stops the loop.
-                        reporte.DataDefinition.FormulaFields[Parametros[o].Nombre].Text = "'" + Parametros[o].Valor + "'";
-                        o++;
+                        reporte.DataDefinition.FormulaFields[par.Nombre].Text = "'" + par.Valor + "'";
                     }
                 }
             }
