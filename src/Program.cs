@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using AplicacionReportes;
 
 namespace AplicacionReportes
 {
@@ -14,7 +13,7 @@ namespace AplicacionReportes
 
             // Requires at least nine arguments after the request word; fewer throws before the
             // form opens.
-            if (Parametros.Length != 0 && Parametros[0].ToString().Equals("ImprimirHojaDeRuta"))
+            if (Parametros.Length != 0 && Parametros[0].Equals("ImprimirHojaDeRuta"))
             {
                 Application.Run(new frmRptHojaDeRuta(Parametros[1], Parametros[2], Parametros[3], Parametros[4], Parametros[5], Parametros[6], Parametros[7], Parametros[8]));
             }
