@@ -11,7 +11,7 @@ namespace AplicacionReportes
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // Requires at least nine arguments after the request word; fewer throws before the
+            // Requires the request word and eight more arguments; fewer throws before the
             // form opens.
             if (Parametros.Length != 0 && Parametros[0].Equals("ImprimirHojaDeRuta"))
             {
